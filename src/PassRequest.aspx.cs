@@ -1,0 +1,37 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+public partial class Admin_PassRequest : System.Web.UI.Page
+{
+    Pservice PS = new Pservice();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+            FIllGridRequest();
+        }
+    }
+
+    private void FIllGridRequest()
+    {
+        GridView1.DataSource = PS.GetPassRequest();
+        GridView1.DataBind();
+    }
+    protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)
+    {
+        if (e.CommandName == "Reset")
+        {
+            PS.EmpID = Convert.ToInt16(e.CommandArgument);
+            PS.Password = "MyPass" + PS.EmpID;
+            PS.ResetPass(PS.EmpID, PS.Password);
+            PS.RequestApproved(PS.EmpID);
+            FIllGridRequest();
+            
+        }
+    }
+}
