@@ -31,7 +31,7 @@ public class Browser
         foreach (Match m in Regex.Matches(Page, "<input ([^>]*)>"))
         {
             string type = Attr(m.Value, "type");
-            if (type is "hidden" or "text" or "password" || type is "checkbox" or "radio" && m.Value.Contains("checked"))
+            if (type is "hidden" or "text" or "password" || type is "checkbox" or "radio" && m.Value.Contains("checked") && !m.Value.Contains("disabled"))
                 form[Attr(m.Value, "name")] = Attr(m.Value, "value") ?? "on";
         }
         foreach (Match m in Regex.Matches(Page, "<select name=\"([^\"]+)\".*?</select>", RegexOptions.Singleline))
