@@ -13,6 +13,7 @@ public class Browser
         BaseAddress = new Uri("http://127.0.0.1:8080/Admin/")
     };
     public string Page, Url;
+    public HttpStatusCode Status;
     public (string Id, string FileName, string ContentType)? Upload;
 
     public string Get(string page) => Answer(http.GetAsync(page).Result);
@@ -26,6 +27,31 @@ public class Browser
     // Clicks the button or link that shows `label` (in the table row holding `row`, where one is given), the
     // fields named by their control IDs set as given first; a null value leaves a field out, as an unticked box.
     public string Click(string label, string row, params (string Id, string Value)[] fields)
+    {
+        var form = Form(fields);
+        string scope = row == null ? Page : Regex.Match(Page, "<tr>((?!<tr>).)*?" + Regex.Escape(row) + ".*?</tr>", RegexOptions.Singleline).Value;
+        label = Regex.Escape(label);
+        Match click = Regex.Match(scope, "<(input|a)[^>]*((value|alt)=\"" + label + "\"[^>]*|>" + label + "</a)>");
+        Match postBack = Regex.Match(click.Value, "__doPostBack\\(&#39;(.*?)&#39;,&#39;(.*?)&#39;\\)");
+        string name = Attr(click.Value, "name");
+        if (postBack.Success)
+            (form["__EVENTTARGET"], form["__EVENTARGUMENT"]) = (postBack.Groups[1].Value, postBack.Groups[2].Value);
+        else if (Attr(click.Value, "type") == "image")
+            form[name + ".x"] = form[name + ".y"] = "1";
+        else
+            form[name] = Attr(click.Value, "value");
+        return Send(form);
+    }
+
+    // Chooses `value` in the list `id` and posts the page back, as the list's onchange does.
+    public string Choose(string id, string value)
+    {
+        var form = Form((id, value));
+        form["__EVENTTARGET"] = Name(id);
+        return Send(form);
+    }
+
+    Dictionary<string, string> Form(params (string Id, string Value)[] fields)
     {
         var form = new Dictionary<string, string>();
         foreach (Match m in Regex.Matches(Page, "<input ([^>]*)>"))
@@ -41,21 +67,14 @@ public class Browser
             if (option.Success) form[m.Groups[1].Value] = WebUtility.HtmlDecode(option.Groups[1].Value);
         }
         foreach (var (id, value) in fields)
-        {
-            string name = Regex.Match(Page, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
-            if (value == null) form.Remove(name); else form[name] = value;
-        }
-        string scope = row == null ? Page : Regex.Match(Page, "<tr>((?!<tr>).)*?" + Regex.Escape(row) + ".*?</tr>", RegexOptions.Singleline).Value;
-        label = Regex.Escape(label);
-        Match click = Regex.Match(scope, "<(input|a)[^>]*(value=\"" + label + "\"[^>]*|>" + label + "</a)>");
-        Match postBack = Regex.Match(click.Value, "__doPostBack\\(&#39;(.*?)&#39;,&#39;(.*?)&#39;\\)");
-        if (postBack.Success)
-        {
-            form["__EVENTTARGET"] = postBack.Groups[1].Value;
-            form["__EVENTARGUMENT"] = postBack.Groups[2].Value;
-        }
-        else
-            form[Attr(click.Value, "name")] = Attr(click.Value, "value");
+            if (value == null) form.Remove(Name(id)); else form[Name(id)] = value;
+        return form;
+    }
+
+    string Name(string id) => Regex.Match(Page, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
+
+    string Send(Dictionary<string, string> form)
+    {
         var content = new MultipartFormDataContent();
         foreach (var field in form)
             content.Add(new StringContent(field.Value), field.Key);
@@ -63,7 +82,7 @@ public class Browser
         {
             var file = new ByteArrayContent(new byte[] { 137, 80, 78, 71 });
             file.Headers.ContentType = new(contentType);
-            content.Add(file, Regex.Match(Page, "name=\"([^\"]*\\$" + fileId + ")\"").Groups[1].Value, fileName);
+            content.Add(file, Name(fileId), fileName);
             Upload = null;
         }
         return Answer(http.PostAsync(Url, content).Result);
@@ -71,7 +90,7 @@ public class Browser
 
     string Answer(HttpResponseMessage response)
     {
-        Url = response.RequestMessage.RequestUri.ToString();
+        (Url, Status) = (response.RequestMessage.RequestUri.ToString(), response.StatusCode);
         return Page = response.Content.ReadAsStringAsync().Result;
     }
 
