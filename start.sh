@@ -13,9 +13,9 @@ if ! mariadb -e "USE shop" 2>/dev/null; then
 fi
 dotnet build Site.csproj -v q -nologo >/dev/null
 mkdir -p obj
-pgrep -f fastcgi-mono-server4 >/dev/null ||
+pgrep -f "applications=/:$PWD/src" >/dev/null ||
   setsid fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0.0.1:9000 >obj/mono.log 2>&1 < /dev/null &
-pgrep -x nginx >/dev/null || nginx -p "$PWD" -c nginx.conf
+nginx -p "$PWD" -c nginx.conf -s reload 2>/dev/null || nginx -p "$PWD" -c nginx.conf
 url=http://127.0.0.1:8080/Admin/AdminHome.aspx
 for i in $(seq 60); do
   curl -sf -o /dev/null "$url" && { echo "$url"; exit 0; }

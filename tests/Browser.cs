@@ -1,4 +1,3 @@
-using System.Data;
 using System.Net;
 using System.Text.RegularExpressions;
 using MySqlConnector;
@@ -100,14 +99,13 @@ public class Browser
         return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
     }
 
-    public static DataTable Sql(string sql, params object[] values)
+    public static string Sql(string sql, params object[] values)
     {
-        var dt = new DataTable();
         using var con = new MySqlConnection("Server=localhost;Database=shop;User ID=shop;Password=shop");
+        con.Open();
         var cmd = new MySqlCommand(sql, con);
         foreach (object value in values)
             cmd.Parameters.Add(new MySqlParameter { Value = value });
-        new MySqlDataAdapter(cmd).Fill(dt);
-        return dt;
+        return cmd.ExecuteScalar()?.ToString();
     }
 }

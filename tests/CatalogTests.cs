@@ -5,7 +5,7 @@ public class CatalogTests
     readonly Browser browser = new Browser();
     readonly string id = Guid.NewGuid().ToString("N")[..8];
 
-    string CatID(string name) => Browser.Sql("SELECT CatID FROM category WHERE CatName = ?", name + id).Rows[0][0].ToString();
+    string CatID(string name) => Browser.Sql("SELECT CatID FROM category WHERE CatName = ?", name + id);
 
     [Fact]
     public void AddAndEditCategories()

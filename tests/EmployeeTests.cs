@@ -31,6 +31,6 @@ public class EmployeeTests
         Browser.Sql("INSERT INTO passrequest (EmpID) SELECT EmpID FROM employee WHERE UserName = ?", "u" + id);
         browser.Get("PassRequest.aspx");
         Assert.DoesNotContain("u" + id, browser.Click("Reset", "u" + id));
-        Assert.Equal("1", Browser.Sql("SELECT Password = CONCAT('MyPass', EmpID) FROM employee WHERE UserName = ?", "u" + id).Rows[0][0].ToString());
+        Assert.Equal("1", Browser.Sql("SELECT Password = CONCAT('MyPass', EmpID) FROM employee WHERE UserName = ?", "u" + id));
     }
 }

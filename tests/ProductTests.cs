@@ -6,7 +6,7 @@ public class ProductTests
     readonly Browser browser = new Browser();
     readonly string id = Guid.NewGuid().ToString("N")[..8];
 
-    string Key(string sql, string name) => Browser.Sql(sql, name + id).Rows[0][0].ToString();
+    string Key(string sql, string name) => Browser.Sql(sql, name + id);
 
     [Fact]
     public void AddShowAndEditProducts()
