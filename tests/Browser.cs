@@ -99,6 +99,8 @@ public class Browser
         return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
     }
 
+    public static string Insert(string sql, params object[] values) => Sql(sql + "; SELECT LAST_INSERT_ID()", values);
+
     public static string Sql(string sql, params object[] values)
     {
         using var con = new MySqlConnection("Server=localhost;Database=shop;User ID=shop;Password=shop");

@@ -5,8 +5,6 @@ public class CatalogTests
     readonly Browser browser = new Browser();
     readonly string id = Guid.NewGuid().ToString("N")[..8];
 
-    string CatID(string name) => Browser.Sql("SELECT CatID FROM category WHERE CatName = ?", name + id);
-
     [Fact]
     public void AddAndEditCategories()
     {
@@ -25,13 +23,13 @@ public class CatalogTests
     [Fact]
     public void AddAndEditSubCategories()
     {
-        Browser.Sql("INSERT INTO category (CatName) VALUES (?), (?)", "Ant" + id, "Bee" + id);
+        string ant = Browser.Insert("INSERT INTO category (CatName) VALUES (?)", "Ant" + id), bee = Browser.Insert("INSERT INTO category (CatName) VALUES (?)", "Bee" + id);
         browser.Login();
         browser.Get("ManageSubCat.aspx");
-        browser.Click("Add", null, ("DropDownList2", CatID("Ant")), ("TextBox2", "One" + id));
-        Assert.Contains("Bee" + id + "</span></td><td>Two" + id, browser.Click("Add", null, ("DropDownList2", CatID("Bee")), ("TextBox2", "Two" + id)));
-        Assert.Contains("selected=\"selected\" value=\"" + CatID("Ant") + "\"", browser.Click("Edit", "One" + id));
-        browser.Click("Update", null, ("DropDownList1", CatID("Bee")), ("TextBox1", "Three" + id));
+        browser.Click("Add", null, ("DropDownList2", ant), ("TextBox2", "One" + id));
+        Assert.Contains("Bee" + id + "</span></td><td>Two" + id, browser.Click("Add", null, ("DropDownList2", bee), ("TextBox2", "Two" + id)));
+        Assert.Contains("selected=\"selected\" value=\"" + ant + "\"", browser.Click("Edit", "One" + id));
+        browser.Click("Update", null, ("DropDownList1", bee), ("TextBox1", "Three" + id));
         Assert.Contains("Bee" + id + "</span></td><td>Three" + id, browser.Page);
     }
 }

@@ -5,9 +5,7 @@ public class OrderTests
     readonly Browser browser = new Browser();
     readonly string id = Guid.NewGuid().ToString("N")[..8];
 
-    static string Insert(string sql, params object[] values) => Browser.Sql(sql + "; SELECT LAST_INSERT_ID()", values);
-
-    string Product(string name) => Insert("INSERT INTO category (CatName) VALUES (?); INSERT INTO subcategory (CatID, SubCatName) VALUES (LAST_INSERT_ID(), ?);"
+    string Product(string name) => Browser.Insert("INSERT INTO category (CatName) VALUES (?); INSERT INTO subcategory (CatID, SubCatName) VALUES (LAST_INSERT_ID(), ?);"
         + " INSERT INTO product (SubCatID, ProductName, Price, ProductImage, QTY, MFGDate, EXPDate, InStock) VALUES (LAST_INSERT_ID(), ?, 1, '', 9, NOW(), NOW(), TRUE)", name + id, name + id, name + id);
 
     [Fact]
@@ -26,9 +24,9 @@ public class OrderTests
     [Fact]
     public void ShowDailyOrders()
     {
-        string emp = Insert("INSERT INTO employee (Fname, Lname, Gender, UserName, Password, IsActive) VALUES ('Di', 'Lee', 'Female', ?, 'pw', TRUE)", "o" + id);
+        string emp = Browser.Insert("INSERT INTO employee (Fname, Lname, Gender, UserName, Password, IsActive) VALUES ('Di', 'Lee', 'Female', ?, 'pw', TRUE)", "o" + id);
         string rye = Product("Rye"), tea = Product("Tea");
-        string first = Insert("INSERT INTO orders (EmpID, Total) VALUES (?, 2)", emp), second = Insert("INSERT INTO orders (EmpID, Total) VALUES (?, 6)", emp);
+        string first = Browser.Insert("INSERT INTO orders (EmpID, Total) VALUES (?, 2)", emp), second = Browser.Insert("INSERT INTO orders (EmpID, Total) VALUES (?, 6)", emp);
         Browser.Sql("INSERT INTO orderdetails (OrderID, ProductID, QTY, Price) VALUES (?, ?, 2, 1), (?, ?, 2, 2.5), (?, ?, 1, 1)", first, tea, second, rye, second, tea);
         browser.Get("DailyOrders.aspx");
         Assert.Contains("<td>" + first + "</td>", browser.Page);

@@ -6,14 +6,12 @@ public class ProductTests
     readonly Browser browser = new Browser();
     readonly string id = Guid.NewGuid().ToString("N")[..8];
 
-    string Key(string sql, string name) => Browser.Sql(sql, name + id);
-
     [Fact]
     public void AddShowAndEditProducts()
     {
-        Browser.Sql("INSERT INTO category (CatName) VALUES (?), (?)", "Fig" + id, "Yam" + id);
-        Browser.Sql("INSERT INTO subcategory (CatID, SubCatName) SELECT CatID, CONCAT('Sub', CatName) FROM category WHERE CatName IN (?, ?)", "Fig" + id, "Yam" + id);
-        string fig = Key("SELECT CatID FROM category WHERE CatName = ?", "Fig"), yam = Key("SELECT CatID FROM category WHERE CatName = ?", "Yam");
+        string fig = Browser.Insert("INSERT INTO category (CatName) VALUES (?)", "Fig" + id), yam = Browser.Insert("INSERT INTO category (CatName) VALUES (?)", "Yam" + id);
+        string subFig = Browser.Insert("INSERT INTO subcategory (CatID, SubCatName) VALUES (?, ?)", fig, "SubFig" + id);
+        Browser.Sql("INSERT INTO subcategory (CatID, SubCatName) VALUES (?, ?)", yam, "SubYam" + id);
         browser.Login();
         browser.Get("ManageProduct.aspx");
         var fields = new[] { ("txtProductName", "Pea" + id), ("txtPrice", "2.50"), ("txtQTY", "7"), ("txtMDGDate", "2026-01-02"), ("txtEXPDate", "2027-01-02"), ("chkInStock", "on") };
@@ -31,7 +29,7 @@ public class ProductTests
         Assert.Contains("pnlDetails\" style=\"display:block", browser.Click("Show", "Pea" + id));
         browser.Click("Edit", null);
         Assert.Contains("selected=\"selected\" value=\"" + fig + "\"", browser.Page);
-        Assert.Contains("selected=\"selected\" value=\"" + Key("SELECT SubCatID FROM subcategory WHERE SubCatName = ?", "SubFig") + "\"", browser.Page);
+        Assert.Contains("selected=\"selected\" value=\"" + subFig + "\"", browser.Page);
         Assert.Contains(">SubYam" + id + "</option>", browser.Choose("DropDownList1", yam));
         browser.Click("Update", null, ("TextBox1", "Pear" + id));
         Assert.Contains("SubYam" + id + "</span>", browser.Page);
