@@ -1,5 +1,5 @@
 #!/bin/bash
-# Installs what is missing, then starts the database and the site on 127.0.0.1:8080. Running it again does no harm.
+# Installs what is missing, then starts the database and the site on 127.0.0.1:8080.
 set -e
 cd "$(dirname "$0")"
 if ! command -v fastcgi-mono-server4 nginx mariadb >/dev/null; then

@@ -7,8 +7,11 @@ public class AdminTests
     [Fact]
     public void LogIn()
     {
-        browser.Get("Profile.aspx");
-        Assert.EndsWith("/AdminHome.aspx", browser.Url);
+        foreach (string page in new[] { "Profile.aspx", "PassRequest.aspx", "DailyOrders.aspx" })
+        {
+            browser.Get(page);
+            Assert.EndsWith("/AdminHome.aspx", browser.Url);
+        }
         Assert.Contains("Invalid UserName or Password.!!!", browser.Login("wrong"));
         Assert.Contains("pnlLogin\" style=\"display:none", browser.Login());
         browser.Get("Profile.aspx");
@@ -19,7 +22,7 @@ public class AdminTests
     public void ForgottenPassword()
     {
         browser.Get("AdminHome.aspx");
-        Assert.Contains("Your Password is: admin123", browser.Click("Forgot Password?", null, ("txtUName", "admin")));
+        Assert.Contains("Your Password can't be shown here.</span>", browser.Click("Forgot Password?", null, ("txtUName", "admin")));
         Assert.Contains("No such UserName.", browser.Click("Forgot Password?", null, ("txtUName", "nobody")));
     }
 

@@ -4,7 +4,7 @@ using MySqlConnector;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-// Uses the running site as a browser does: keeps the session cookie and posts each form back with all its fields.
+// Uses the running site as a browser does: keeps the cookie and posts each form back whole.
 public class Browser
 {
     readonly HttpClient http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() })

@@ -29,8 +29,10 @@ public class EmployeeTests
     {
         Browser.Sql("INSERT INTO employee (Fname, Lname, Gender, UserName, Password, IsActive) VALUES ('Cy', 'Lee', 'Male', ?, 'old', TRUE)", "u" + id);
         Browser.Sql("INSERT INTO passrequest (EmpID) SELECT EmpID FROM employee WHERE UserName = ?", "u" + id);
+        browser.Login();
         browser.Get("PassRequest.aspx");
         Assert.DoesNotContain("u" + id, browser.Click("Reset", "u" + id));
-        Assert.Equal("1", Browser.Sql("SELECT Password = CONCAT('MyPass', EmpID) FROM employee WHERE UserName = ?", "u" + id));
+        Assert.Contains(": " + Browser.Sql("SELECT Password FROM employee WHERE UserName = ?", "u" + id) + "<", browser.Page);
+        Assert.DoesNotContain("MyPass", browser.Page);
     }
 }

@@ -28,6 +28,7 @@ public class OrderTests
         string rye = Product("Rye"), tea = Product("Tea");
         string first = Browser.Insert("INSERT INTO orders (EmpID, Total) VALUES (?, 2)", emp), second = Browser.Insert("INSERT INTO orders (EmpID, Total) VALUES (?, 6)", emp);
         Browser.Sql("INSERT INTO orderdetails (OrderID, ProductID, QTY, Price) VALUES (?, ?, 2, 1), (?, ?, 2, 2.5), (?, ?, 1, 1)", first, tea, second, rye, second, tea);
+        browser.Login();
         browser.Get("DailyOrders.aspx");
         Assert.Contains("<td>" + first + "</td>", browser.Page);
         Assert.Matches("(?s)display:block.*Rye" + id + "</td><td>2</td><td>2.50</td>.*Tea" + id, browser.Click("Details", "<td>" + second + "</td>"));

@@ -11,6 +11,10 @@ public partial class Admin_DailyOrders : System.Web.UI.Page
     Pservice PS = new Pservice();
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["Admin"] == null)
+        {
+            Response.Redirect("AdminHome.aspx");
+        }
         if (!IsPostBack)
         {
             FillGridOrders();

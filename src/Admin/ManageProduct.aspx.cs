@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -50,13 +51,17 @@ public partial class Admin_ManageProduct : System.Web.UI.Page
     {
         if (fpProductImage.HasFile)
         {
-            if (fpProductImage.PostedFile.ContentType == "image/jpeg" || fpProductImage.PostedFile.ContentType == "image/gif" || fpProductImage.PostedFile.ContentType == "image/png")
+            if ((fpProductImage.PostedFile.ContentType == "image/jpeg" || fpProductImage.PostedFile.ContentType == "image/gif" || fpProductImage.PostedFile.ContentType == "image/png") && Regex.IsMatch(fpProductImage.FileName, @"^[^\\]+\.(jpe?g|gif|png)$", RegexOptions.IgnoreCase))
             {
-
+                if (drpSubCat.SelectedItem == null)
+                {
+                    lblErrorProduct.Text = "Please Select SubCategory..";
+                    return;
+                }
                 PS.SubCatID = Convert.ToInt16(drpSubCat.SelectedItem.Value);
                 PS.ProductName = txtProductName.Text;
                 PS.Price = Convert.ToDecimal(txtPrice.Text);
-                PS.ProductImage = "../Admin/ProductImages/" + fpProductImage.PostedFile.FileName;
+                PS.ProductImage = "../Admin/ProductImages/" + fpProductImage.FileName;
                 fpProductImage.SaveAs(Server.MapPath(PS.ProductImage));
                 PS.QTY = Convert.ToInt16(txtQTY.Text);
                 PS.MFGDate = Convert.ToDateTime(txtMDGDate.Text);
@@ -159,12 +164,19 @@ public partial class Admin_ManageProduct : System.Web.UI.Page
         PS.MFGDate = Convert.ToDateTime(((TextBox)DetailsView1.FindControl("TextBox4")).Text);
         PS.EXPDate = Convert.ToDateTime(((TextBox)DetailsView1.FindControl("TextBox5")).Text);
         PS.InStock = Convert.ToBoolean(((CheckBox)DetailsView1.FindControl("CheckBox1")).Checked);
+        if (((DropDownList)DetailsView1.FindControl("DropDownList2")).SelectedItem == null)
+        {
+            lblErrorProduct.Text = "Please Select SubCategory..";
+            e.Cancel = true;
+            ModalPopupExtender1.Show();
+            return;
+        }
         PS.SubCatID = Convert.ToInt16(((DropDownList)DetailsView1.FindControl("DropDownList2")).SelectedItem.Value);
         Image img = (Image)DetailsView1.FindControl("Image3");
         FileUpload ff = (FileUpload)DetailsView1.FindControl("FileUpload1");
-        if (ff.HasFile)
+        if (ff.HasFile && Regex.IsMatch(ff.FileName, @"^[^\\]+\.(jpe?g|gif|png)$", RegexOptions.IgnoreCase))
         {
-            PS.ProductImage = "../Admin/ProductImages/" + ff.PostedFile.FileName;
+            PS.ProductImage = "../Admin/ProductImages/" + ff.FileName;
             ff.SaveAs(Server.MapPath(PS.ProductImage));
         }
         else

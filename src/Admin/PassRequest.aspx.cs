@@ -11,6 +11,10 @@ public partial class Admin_PassRequest : System.Web.UI.Page
     Pservice PS = new Pservice();
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["Admin"] == null)
+        {
+            Response.Redirect("AdminHome.aspx");
+        }
         if (!IsPostBack)
         {
             FIllGridRequest();
@@ -27,8 +31,9 @@ public partial class Admin_PassRequest : System.Web.UI.Page
         if (e.CommandName == "Reset")
         {
             PS.EmpID = Convert.ToInt16(e.CommandArgument);
-            PS.Password = "MyPass" + PS.EmpID;
+            PS.Password = Guid.NewGuid().ToString("N").Substring(0, 8);
             PS.ResetPass(PS.EmpID, PS.Password);
+            lblPass.Text = "New Password of Employee " + PS.EmpID + ": " + PS.Password;
             PS.RequestApproved(PS.EmpID);
             FIllGridRequest();
             

@@ -3,7 +3,7 @@ using System.Configuration;
 using System.Data;
 using MySqlConnector;
 
-// The shop's data as the admin pages use it: the values they set, and the queries they run, each value a parameter.
+// The shop's data as the admin pages use it; every value goes into the queries as a parameter.
 public class Pservice
 {
     public int EmpID, CatID, SubCatID, ProductID, QTY;
@@ -33,8 +33,8 @@ public class Pservice
     public void ChangeAdminPassword(Pservice p) => Query("UPDATE admin SET Password = ? WHERE UserName = ?", p.Password, p.UserName);
     public string GetAdminPass(string userName)
     {
-        DataTable dt = Query("SELECT Password FROM admin WHERE UserName = ?", userName);
-        return dt.Rows.Count > 0 ? "Your Password is: " + dt.Rows[0]["Password"] : "No such UserName.";
+        DataTable dt = Query("SELECT UserName FROM admin WHERE UserName = ?", userName);
+        return dt.Rows.Count > 0 ? "Your Password can't be shown here." : "No such UserName.";
     }
 
     public DataTable GetAllEmployee() => Query("SELECT EmpID, Fname, Lname, Gender, UserName, IsActive FROM employee");

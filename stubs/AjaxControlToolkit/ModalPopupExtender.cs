@@ -1,6 +1,5 @@
 // Stand-in for the ModalPopupExtender of AjaxControlToolkit, which NuGet does not serve here. Server side
-// only: the popup control is rendered always, and displayed only in the response to a request in which
-// Show() was called and Hide() was not called after it.
+// only: the popup is displayed only in the answer to a request that called Show() and no Hide() after it.
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
