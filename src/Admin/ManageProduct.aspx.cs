@@ -10,6 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 public partial class Admin_ManageProduct : System.Web.UI.Page
 {
     Pservice PS = new Pservice();
+    static readonly Regex ImageName = new Regex(@"^[^\\]+\.(jpe?g|gif|png)$", RegexOptions.IgnoreCase);
     protected void Page_Load(object sender, EventArgs e)
     {
         if (Session["Admin"] == null)
@@ -51,7 +52,7 @@ public partial class Admin_ManageProduct : System.Web.UI.Page
     {
         if (fpProductImage.HasFile)
         {
-            if ((fpProductImage.PostedFile.ContentType == "image/jpeg" || fpProductImage.PostedFile.ContentType == "image/gif" || fpProductImage.PostedFile.ContentType == "image/png") && Regex.IsMatch(fpProductImage.FileName, @"^[^\\]+\.(jpe?g|gif|png)$", RegexOptions.IgnoreCase))
+            if ((fpProductImage.PostedFile.ContentType == "image/jpeg" || fpProductImage.PostedFile.ContentType == "image/gif" || fpProductImage.PostedFile.ContentType == "image/png") && ImageName.IsMatch(fpProductImage.FileName))
             {
                 if (drpSubCat.SelectedItem == null)
                 {
@@ -174,7 +175,7 @@ public partial class Admin_ManageProduct : System.Web.UI.Page
         PS.SubCatID = Convert.ToInt16(((DropDownList)DetailsView1.FindControl("DropDownList2")).SelectedItem.Value);
         Image img = (Image)DetailsView1.FindControl("Image3");
         FileUpload ff = (FileUpload)DetailsView1.FindControl("FileUpload1");
-        if (ff.HasFile && Regex.IsMatch(ff.FileName, @"^[^\\]+\.(jpe?g|gif|png)$", RegexOptions.IgnoreCase))
+        if (ff.HasFile && ImageName.IsMatch(ff.FileName))
         {
             PS.ProductImage = "../Admin/ProductImages/" + ff.FileName;
             ff.SaveAs(Server.MapPath(PS.ProductImage));
