@@ -17,11 +17,11 @@ public partial class Admin_ManageCategory : System.Web.UI.Page
         }
         if (!IsPostBack)
         {
-            FIllGridCategory();
+            FillGridCategory();
         }
     }
 
-    private void FIllGridCategory()
+    private void FillGridCategory()
     {
         GridView1.DataSource = PS.GetAllCategories();
         GridView1.DataBind();
@@ -32,18 +32,18 @@ public partial class Admin_ManageCategory : System.Web.UI.Page
         {
             PS.CatName = ((TextBox)GridView1.HeaderRow.FindControl("TextBox1")).Text;
             PS.InsertNewCategory(PS);
-            FIllGridCategory();
+            FillGridCategory();
         }
     }
     protected void GridView1_RowEditing(object sender, GridViewEditEventArgs e)
     {
         GridView1.EditIndex = e.NewEditIndex;
-        FIllGridCategory();
+        FillGridCategory();
     }
     protected void GridView1_RowCancelingEdit(object sender, GridViewCancelEditEventArgs e)
     {
         GridView1.EditIndex = -1;
-        FIllGridCategory();
+        FillGridCategory();
     }
     protected void GridView1_RowUpdating(object sender, GridViewUpdateEventArgs e)
     {
@@ -51,7 +51,7 @@ public partial class Admin_ManageCategory : System.Web.UI.Page
         PS.CatName = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("TextBox2")).Text;
         PS.UpdateCategory(PS);
         GridView1.EditIndex = -1;
-        FIllGridCategory();
+        FillGridCategory();
     }
     protected void GridView1_RowDeleting(object sender, GridViewDeleteEventArgs e)
     {

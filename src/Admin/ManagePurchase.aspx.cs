@@ -18,10 +18,10 @@ public partial class Admin_ManagePurchase : System.Web.UI.Page
         if (!IsPostBack)
         {
             FillProductList();
-            FIllGridPurchase();
+            FillGridPurchase();
         }
     }
-    private void FIllGridPurchase()
+    private void FillGridPurchase()
     {
         GridView1.DataSource = PS.GetAllPurchaseOrders();
         GridView1.DataBind();
@@ -44,7 +44,7 @@ public partial class Admin_ManagePurchase : System.Web.UI.Page
         PS.Total = PS.Price * PS.QTY;
         PS.PurchaseDate = Convert.ToDateTime(txtPDate.Text);
         PS.InsertNewPurchaseOrder(PS);
-        FIllGridPurchase();
+        FillGridPurchase();
     }
     protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)
     {

@@ -17,11 +17,11 @@ public partial class Admin_PassRequest : System.Web.UI.Page
         }
         if (!IsPostBack)
         {
-            FIllGridRequest();
+            FillGridRequest();
         }
     }
 
-    private void FIllGridRequest()
+    private void FillGridRequest()
     {
         GridView1.DataSource = PS.GetPassRequest();
         GridView1.DataBind();
@@ -35,7 +35,7 @@ public partial class Admin_PassRequest : System.Web.UI.Page
             PS.ResetPass(PS.EmpID, PS.Password);
             lblPass.Text = "New Password of Employee " + PS.EmpID + ": " + PS.Password;
             PS.RequestApproved(PS.EmpID);
-            FIllGridRequest();
+            FillGridRequest();
             
         }
     }
