@@ -33,7 +33,7 @@ public partial class Admin_AdminHome : System.Web.UI.Page
         lblError.Text = "Invalid UserName or Password.!!!";
         }
     }
-    protected void lnkForeGetPAss_Click(object sender, EventArgs e)
+    protected void lnkForgetPass_Click(object sender, EventArgs e)
     {
         lblError.Text = "";
         ModalPopupExtender1.Show();
