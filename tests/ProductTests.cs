@@ -14,7 +14,7 @@ public class ProductTests
         Browser.Sql("INSERT INTO subcategory (CatID, SubCatName) VALUES (?, ?)", yam, "SubYam" + id);
         browser.Login();
         browser.Get("ManageProduct.aspx");
-        var fields = new[] { ("txtProductName", "Pea" + id), ("txtPrice", "2.50"), ("txtQTY", "7"), ("txtMDGDate", "2026-01-02"), ("txtEXPDate", "2027-01-02"), ("chkInStock", "on") };
+        var fields = new[] { ("txtProductName", "Pea" + id), ("txtPrice", "2.50"), ("txtQTY", "7"), ("txtMFGDate", "2026-01-02"), ("txtEXPDate", "2027-01-02"), ("chkInStock", "on") };
         browser.Upload = ("fpProductImage", "a" + id + ".png", "image/png");
         Assert.Contains("Please Select SubCategory..", browser.Click("Add Product", null, fields));
         browser.Choose("drpCategory", fig);

@@ -4,7 +4,7 @@ Category <asp:DropDownList ID="drpCategory" runat="server" AutoPostBack="true" O
 Subcategory <asp:DropDownList ID="drpSubCat" runat="server" /><br />
 Name <asp:TextBox ID="txtProductName" runat="server" /> Price <asp:TextBox ID="txtPrice" runat="server" /><br />
 Picture <asp:FileUpload ID="fpProductImage" runat="server" /> Quantity <asp:TextBox ID="txtQTY" runat="server" /><br />
-Made <asp:TextBox ID="txtMDGDate" runat="server" /> Expires <asp:TextBox ID="txtEXPDate" runat="server" />
+Made <asp:TextBox ID="txtMFGDate" runat="server" /> Expires <asp:TextBox ID="txtEXPDate" runat="server" />
 <asp:CheckBox ID="chkInStock" runat="server" Text="In Stock" /><br />
 <asp:Button ID="btnSubmit" runat="server" Text="Add Product" OnClick="btnSubmit_Click" />
 <asp:Label ID="lblErrorProduct" runat="server" />

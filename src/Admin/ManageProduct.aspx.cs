@@ -65,7 +65,7 @@ public partial class Admin_ManageProduct : System.Web.UI.Page
                 PS.ProductImage = "../Admin/ProductImages/" + fpProductImage.FileName;
                 fpProductImage.SaveAs(Server.MapPath(PS.ProductImage));
                 PS.QTY = Convert.ToInt16(txtQTY.Text);
-                PS.MFGDate = Convert.ToDateTime(txtMDGDate.Text);
+                PS.MFGDate = Convert.ToDateTime(txtMFGDate.Text);
                 PS.EXPDate = Convert.ToDateTime(txtEXPDate.Text);
                 PS.InStock = chkInStock.Checked;
                 PS.InsertNewProduct(PS);
