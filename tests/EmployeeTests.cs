@@ -11,13 +11,13 @@ public class EmployeeTests
         browser.Login();
         browser.Get("AddEmployee.aspx");
         foreach (string name in new[] { "Ann" + id, "Bob" + id })
-            browser.Click("Submit", null, ("txtfname", name), ("txtlname", "Lee"), ("rdoGender", "Female"), ("txtUname", "u" + name), ("txtPass", "pw"), ("chkStatu", "on"));
+            browser.Click("Submit", null, ("txtfname", name), ("txtlname", "Lee"), ("rdoGender", "Female"), ("txtUname", "u" + name), ("txtPass", "pw"), ("chkStatus", "on"));
         Assert.Contains("uAnn" + id, browser.Page);
         Assert.Contains("uBob" + id, browser.Page);
 
         Assert.Contains("value=\"Ann" + id, browser.Click("Change", "uAnn" + id));
         Assert.Contains("value=\"Female\" checked", browser.Page);
-        browser.Click("Update Details", null, ("txtfname", "Amy" + id), ("rdoGender", "Male"), ("chkStatu", null));
+        browser.Click("Update Details", null, ("txtfname", "Amy" + id), ("rdoGender", "Male"), ("chkStatus", null));
         Assert.Matches("Amy" + id + "</td><td>Lee</td><td>Male</td><td>uAnn" + id + "</td><td>[^\n]*disabled\" />", browser.Page);
 
         browser.Click("Change", "uBob" + id);

@@ -5,7 +5,7 @@ Last Name <asp:TextBox ID="txtlname" runat="server" /><br />
 Gender <asp:RadioButtonList ID="rdoGender" runat="server" RepeatLayout="Flow"><asp:ListItem>Male</asp:ListItem><asp:ListItem>Female</asp:ListItem></asp:RadioButtonList><br />
 User Name <asp:TextBox ID="txtUname" runat="server" /><br />
 Password <asp:TextBox ID="txtPass" runat="server" /><br />
-<asp:CheckBox ID="chkStatu" runat="server" Text="Active" /><br />
+<asp:CheckBox ID="chkStatus" runat="server" Text="Active" /><br />
 <asp:Button ID="btnSubmit" runat="server" Text="Submit" OnClick="btnSubmit_Click" />
 <asp:Button ID="btnCancel" runat="server" Text="Cancel" Visible="false" OnClick="btnCancel_Click" />
 <asp:GridView ID="GridEmployee" runat="server" OnRowCommand="GridEmployee_RowCommand">

@@ -36,7 +36,7 @@ public partial class Admin_AddEmployee : System.Web.UI.Page
             PS.Gender = rdoGender.SelectedItem.Text;
             PS.UserName = txtUname.Text;
             PS.Password = txtPass.Text;
-            PS.IsActive = chkStatu.Checked;
+            PS.IsActive = chkStatus.Checked;
             PS.InsertNewEmployee(PS);
         }
         if (btnSubmit.Text == "Update Details")
@@ -47,7 +47,7 @@ public partial class Admin_AddEmployee : System.Web.UI.Page
             PS.Gender = rdoGender.SelectedItem.Text;
             PS.UserName = txtUname.Text;
             PS.Password = txtPass.Text;
-            PS.IsActive = chkStatu.Checked;
+            PS.IsActive = chkStatus.Checked;
             PS.UpdateEmployeeDetails(PS);
             btnSubmit.Text = "Submit";
             btnSubmit.CommandArgument = "";
@@ -67,7 +67,7 @@ public partial class Admin_AddEmployee : System.Web.UI.Page
             txtlname.Text = dt.Rows[0]["Lname"].ToString();
             txtUname.Text = dt.Rows[0]["UserName"].ToString();
             txtPass.Text = dt.Rows[0]["Password"].ToString();
-            chkStatu.Checked = Convert.ToBoolean(dt.Rows[0]["IsActive"].ToString());
+            chkStatus.Checked = Convert.ToBoolean(dt.Rows[0]["IsActive"].ToString());
             foreach (ListItem l in rdoGender.Items)
             {
                 if (l.Text == dt.Rows[0]["Gender"].ToString())
