@@ -46,7 +46,7 @@ public partial class Admin_ManageSubCat : System.Web.UI.Page
         {
             PS.CatID = Convert.ToInt16(((DropDownList)GridView1.HeaderRow.FindControl("DropDownList2")).SelectedItem.Value);
             PS.SubCatName = ((TextBox)GridView1.HeaderRow.FindControl("TextBox2")).Text;
-            PS.InserNewSubCategory(PS);
+            PS.InsertNewSubCategory(PS);
             FillGridSubCat();
 
         }

@@ -50,7 +50,7 @@ public class Pservice
     public void UpdateCategory(Pservice p) => Query("UPDATE category SET CatName = ? WHERE CatID = ?", p.CatName, p.CatID);
     public DataTable GetAllSubCategories() => Query("SELECT s.SubCatID, c.CatName, s.SubCatName FROM subcategory s JOIN category c ON c.CatID = s.CatID");
     public DataTable GetSubCatbyCat(int catId) => Query("SELECT * FROM subcategory WHERE CatID = ?", catId);
-    public void InserNewSubCategory(Pservice p) => Query("INSERT INTO subcategory (CatID, SubCatName) VALUES (?, ?)", p.CatID, p.SubCatName);
+    public void InsertNewSubCategory(Pservice p) => Query("INSERT INTO subcategory (CatID, SubCatName) VALUES (?, ?)", p.CatID, p.SubCatName);
     public void UpdateSubCategory(Pservice p) => Query("UPDATE subcategory SET CatID = ?, SubCatName = ? WHERE SubCatID = ?", p.CatID, p.SubCatName, p.SubCatID);
 
     public DataTable GetAllProducts() => Query(Products);
