@@ -41,7 +41,7 @@ public partial class Admin_AddEmployee : System.Web.UI.Page
         }
         if (btnSubmit.Text == "Update Details")
         {
-            PS.EmpID = Convert.ToInt16(btnSubmit.CommandArgument.ToString());
+            PS.EmpID = Convert.ToInt16(btnSubmit.CommandArgument);
             PS.FirstName = txtfname.Text;
             PS.LastName = txtlname.Text;
             PS.Gender = rdoGender.SelectedItem.Text;
@@ -60,8 +60,7 @@ public partial class Admin_AddEmployee : System.Web.UI.Page
     {
         if (e.CommandName == "Change")
         {
-            DataTable dt = new DataTable();
-            dt = PS.GetEmployeeDetails(Convert.ToInt16(e.CommandArgument.ToString()));
+            DataTable dt = PS.GetEmployeeDetails(Convert.ToInt16(e.CommandArgument.ToString()));
 
             txtfname.Text = dt.Rows[0]["Fname"].ToString();
             txtlname.Text = dt.Rows[0]["Lname"].ToString();

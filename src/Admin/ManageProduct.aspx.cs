@@ -164,7 +164,7 @@ public partial class Admin_ManageProduct : System.Web.UI.Page
         PS.QTY = Convert.ToInt16(((TextBox)DetailsView1.FindControl("TextBox3")).Text);
         PS.MFGDate = Convert.ToDateTime(((TextBox)DetailsView1.FindControl("TextBox4")).Text);
         PS.EXPDate = Convert.ToDateTime(((TextBox)DetailsView1.FindControl("TextBox5")).Text);
-        PS.InStock = Convert.ToBoolean(((CheckBox)DetailsView1.FindControl("CheckBox1")).Checked);
+        PS.InStock = ((CheckBox)DetailsView1.FindControl("CheckBox1")).Checked;
         if (((DropDownList)DetailsView1.FindControl("DropDownList2")).SelectedItem == null)
         {
             lblErrorProduct.Text = "Please Select SubCategory..";
